@@ -1,0 +1,141 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class LevelSelection : MonoBehaviour
+{
+	public static int LevelCompleted;
+
+	public Image btnContainer;
+	private int LevelNumber;
+	private int player_name;
+	
+	//After level was completed 
+	private int btnLength;
+	private int bttnCount;
+
+	void Start ()
+	{
+		if (PlayerPrefs.GetInt ("soundOnOff") == 0 && AudioListener.pause == true) {
+			AudioListener.pause = false;
+		}
+
+
+
+		player_name = PlayerPrefs.GetInt ("car");
+
+		if (player_name == 1)
+		{
+			btnLength = PlayerPrefs.GetInt ("Car1Level");
+		}
+		else if (player_name == 2)
+		{
+			btnLength = PlayerPrefs.GetInt ("Car2Level");
+		}
+		else if (player_name == 3)
+		{
+			btnLength = PlayerPrefs.GetInt ("Car3Level");
+		}
+		else if (player_name == 4)
+		{
+			btnLength = PlayerPrefs.GetInt ("Car4Level");
+		}
+
+		else
+		{
+			btnLength = PlayerPrefs.GetInt("LevelCompleted");
+		}
+		GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("VolumeLevel");
+		GetComponent<AudioSource>().enabled = true;
+
+
+		for (int i=0; i<btnContainer.gameObject.transform.childCount; i++)
+		{
+			//To Assign level number under button
+			btnContainer.gameObject.transform.GetChild(i).transform.GetChild(0).GetComponent<Text>().text = "" + (i + 1);
+
+			//To make only the first button interactable and rest off
+			if (i != 0)
+			{
+				btnContainer.gameObject.transform.GetChild(i).GetComponent<Button>().interactable = false;
+			}
+
+			if(i >= 10)
+			{
+				btnContainer.gameObject.transform.GetChild(i).gameObject.SetActive(false);
+			}
+
+
+			//To update interactables after the level was completed
+			if (btnLength >= i)
+			{
+				btnContainer.gameObject.transform.GetChild(i).GetComponent<Button>().interactable = true;
+			}
+
+
+		}
+	}
+	
+	private void levelBttn (int level)
+	{
+		for (int i=0; i<btnContainer.gameObject.transform.childCount; i++)
+		{
+			btnContainer.gameObject.transform.GetChild(i).gameObject.SetActive(false);
+
+			if (level == 1 && i < 10)
+			{
+				btnContainer.gameObject.transform.GetChild(i).gameObject.SetActive(true);
+			}
+			else if (level == 2 && i >= 10)
+			{
+				btnContainer.gameObject.transform.GetChild(i).gameObject.SetActive(true);
+			}
+		}
+	}
+	
+	void Update ()
+	{
+		if (Input.GetKeyDown (KeyCode.Escape))
+		{
+			Application.LoadLevel ("Vehicleselect");
+		}
+	}
+
+	public void left_bttn ()
+	{
+		if(LevelNumber > 0)
+		{
+			LevelNumber -- ;
+			levelBttn(1);
+		}
+	}
+	public void right_bttn ()
+	{
+		if(LevelNumber < 1)
+		{
+			LevelNumber ++ ;
+			levelBttn(2);
+		}
+	}
+	
+	public void bttnDown(BaseEventData eventData)
+	{
+		string b = eventData.selectedObject.name;
+		string[] n = b.Split('_');
+		
+		int N = int.Parse(n[0]);
+		
+		
+		PlayerPrefs.SetInt("CurrentLevel", N);
+		Application.LoadLevel("Level1");
+	}
+
+
+	public void LevelSelection_Back()
+	{
+		Debug.Log("Load Velect Selection Screen");
+
+		Application.LoadLevel("Vehicleselect");
+	}
+
+}

@@ -136,7 +136,7 @@ public class CarSelection : MonoBehaviour
 
 	public void store ()
 	{
-
+		storePanel.SetActive(true);
 	}
 
 	public void busselection(int busNumber)
@@ -289,5 +289,6 @@ public class CarSelection : MonoBehaviour
 
 	public void storeBttn()
 	{
+		storePanel.SetActive(false);
 	}
 }

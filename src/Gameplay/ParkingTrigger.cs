@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class ParkingTrigger : MonoBehaviour {
+
+	public static GameObject PlayerCar;
+	public static bool parked;
+	private GamePlay gamePlay;
+
+	void Start ()
+	{
+		gamePlay = (GamePlay) FindObjectOfType (typeof(GamePlay));
+		parked = false;
+	}
+
+	void OnTriggerEnter( Collider collider )
+	{
+		if(collider.transform.root.gameObject == PlayerCar && GamePlay.GameStart && !parked)
+		{
+			parked = true;
+			gamePlay.enemyDown();
+			gamePlay.LeveComplete();
+		}
+	}
+}

@@ -17,6 +17,7 @@ public class ParkingTrigger : MonoBehaviour {
 		if(collider.transform.root.gameObject == PlayerCar && GamePlay.GameStart && !parked)
 		{
 			parked = true;
+			gameObject.SetActive(false);
 			gamePlay.enemyDown();
 			gamePlay.LeveComplete();
 		}

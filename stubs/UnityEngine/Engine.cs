@@ -166,7 +166,7 @@ namespace UnityEngine
 	{
 		internal const float FrameLength = 0.02f;
 		internal static List<GameObject> objects = new List<GameObject>();
-		internal static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+		internal static Dictionary<string, Action> scenes = Scenes.Table();
 		internal static HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		internal static string pending, loading, current;
 		internal static double time;

@@ -46,15 +46,15 @@ static void Play(string[] w)
 			Engine.keys.Add(KeyCode.Escape);
 			break;
 		case "touch":
-			Engine.Send(Named(w[1]), "OnTriggerEnter", Named(w[2]).GetComponent<Collider>());
-			Engine.Send(Named(w[2]), "OnTriggerEnter", Named(w[1]).GetComponent<Collider>());
-			break;
 		case "leave":
-			Engine.Send(Named(w[1]), "OnTriggerExit", Named(w[2]).GetComponent<Collider>());
-			Engine.Send(Named(w[2]), "OnTriggerExit", Named(w[1]).GetComponent<Collider>());
+			GameObject a = Named(w[1]), b = Named(w[2]);
+			string message = w[0] == "touch" ? "OnTriggerEnter" : "OnTriggerExit";
+			Engine.Send(a, message, b.GetComponent<Collider>());
+			Engine.Send(b, message, a.GetComponent<Collider>());
 			break;
 		case "hit":
-			GameObject a = Named(w[1]), b = Named(w[2]);
+			a = Named(w[1]);
+			b = Named(w[2]);
 			Engine.Send(a, "OnCollisionEnter", new Collision { gameObject = b, contacts = new[] { new ContactPoint { point = b.transform.position } } });
 			Engine.Send(b, "OnCollisionEnter", new Collision { gameObject = a, contacts = new[] { new ContactPoint { point = a.transform.position } } });
 			break;

@@ -40,6 +40,8 @@ static void Play(string[] w)
 				.FirstOrDefault(b => b.GetType().GetMethod(w[1]) != null) ?? throw new Exception("no active script has " + w[1]);
 			object[] args = script.GetType().GetMethod(w[1]).GetParameters()
 				.Select(p => p.ParameterType == typeof(int) ? (object)int.Parse(w[2]) : new BaseEventData { selectedObject = Named(w[2]) }).ToArray();
+			Button tapped = args.OfType<BaseEventData>().Select(e => e.selectedObject.GetComponent<Button>()).FirstOrDefault();
+			if (tapped && !tapped.interactable) throw new Exception(w[2] + " is not interactable");
 			Engine.Call(script, w[1], args);
 			break;
 		case "key" when w[1] == "escape":
@@ -71,6 +73,7 @@ static void Play(string[] w)
 					+ (image && !image.enabled ? " hidden" : "")
 					+ (image && image.rectTransform.sizeDelta.x != 0 ? " width " + (int)image.rectTransform.sizeDelta.x : "") + (button ? (button.interactable ? " on" : " off") : ""));
 			}
+			Console.WriteLine("  audio " + (AudioListener.pause ? "paused" : "on") + ", time scale " + Time.timeScale);
 			Console.WriteLine("  saved: " + string.Join(", ", PlayerPrefs.saved.Select(p => p.Key + "=" + p.Value)));
 			return;
 		default:

@@ -33,7 +33,7 @@ static void Play(string[] w)
 	switch (w[0])
 	{
 		case "wait":
-			for (int i = (int)Math.Round(double.Parse(w[1]) / Engine.FrameLength); i > 0; i--) Engine.Frame();
+			Engine.Wait(double.Parse(w[1]));
 			return;
 		case "click":
 			MonoBehaviour script = Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>()
@@ -49,14 +49,10 @@ static void Play(string[] w)
 			break;
 		case "touch":
 		case "leave":
-			GameObject a = Named(w[1]), b = Named(w[2]);
-			string message = w[0] == "touch" ? "OnTriggerEnter" : "OnTriggerExit";
-			Engine.Send(a, message, b.GetComponent<Collider>());
-			Engine.Send(b, message, a.GetComponent<Collider>());
+			Engine.Contact(Named(w[1]), Named(w[2]), w[0] == "touch" ? "OnTriggerEnter" : "OnTriggerExit");
 			break;
 		case "hit":
-			a = Named(w[1]);
-			b = Named(w[2]);
+			GameObject a = Named(w[1]), b = Named(w[2]);
 			Engine.Send(a, "OnCollisionEnter", new Collision { gameObject = b, contacts = new[] { new ContactPoint { point = b.transform.position } } });
 			Engine.Send(b, "OnCollisionEnter", new Collision { gameObject = a, contacts = new[] { new ContactPoint { point = a.transform.position } } });
 			break;

@@ -21,7 +21,7 @@ public abstract class Play
 
 	protected static void Frames(float seconds)
 	{
-		for (int i = (int)Math.Round(seconds / Engine.FrameLength); i > 0; i--) Engine.Frame();
+		Engine.Wait(seconds);
 	}
 
 	protected static void Load(string scene)
@@ -47,9 +47,7 @@ public abstract class Play
 
 	protected static void Touch(string a, string b, string message = "OnTriggerEnter")
 	{
-		GameObject first = Find(a), second = Find(b);
-		Engine.Send(first, message, second.GetComponent<Collider>());
-		Engine.Send(second, message, first.GetComponent<Collider>());
+		Engine.Contact(Find(a), Find(b), message);
 		Engine.Frame();
 	}
 

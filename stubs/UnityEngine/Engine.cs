@@ -272,5 +272,16 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray()) Call(b, message, arg);
 		}
+
+		internal static void Contact(GameObject a, GameObject b, string message)
+		{
+			Send(a, message, b.GetComponent<Collider>());
+			Send(b, message, a.GetComponent<Collider>());
+		}
+
+		internal static void Wait(double seconds)
+		{
+			for (int i = (int)Math.Round(seconds / FrameLength); i > 0; i--) Frame();
+		}
 	}
 }

@@ -273,6 +273,7 @@ public class Jobs : Play
 		float time = timer.timeLeft;
 		Touch("Car1(Clone)", "Parking(Clone)");
 		Assert.True(Shown("LevelComplete"));
+		Assert.Equal(200, PlayerPrefs.GetInt("Coin"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Car1Level"));
 		int score = 2 * 1000 + 3 * 500 + (int)time * 10;
 		Assert.Equal(score, PlayerPrefs.GetInt("TotalScore"));

@@ -254,7 +254,7 @@ public class GamePlay : MonoBehaviour {
 	public void coinCollect()
 	{
 		totalCoin = totalCoin + 100;
-		int coin = PlayerPrefs.GetInt("Coin") +  totalCoin;
+		int coin = PlayerPrefs.GetInt("Coin") + 100;
 		PlayerPrefs.SetInt("Coin", coin);
 		
 		Debug.Log(totalCoin);

@@ -161,10 +161,10 @@ public class Jobs : Play
 	{
 		Load("Vehicleselect");
 		CarSelection shop = Script<CarSelection>();
-		Assert.False(Find("Next").GetComponent<Button>().interactable);
+		Assert.False(Find("Prev").GetComponent<Button>().interactable);
 		for (int i = 0; i < 4; i++) shop.right_bttn();
 		Assert.Equal(4, CarSelection.carNumber);
-		Assert.False(Find("Prev").GetComponent<Button>().interactable);
+		Assert.False(Find("Next").GetComponent<Button>().interactable);
 		Assert.Equal("car4", Find("Car").GetComponent<Image>().overrideSprite.name);
 		Assert.True(Find("LockIcon").GetComponent<Image>().enabled);
 		Assert.Equal("20000", Text("CostText"));

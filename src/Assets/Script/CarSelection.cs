@@ -242,7 +242,7 @@ public class CarSelection : MonoBehaviour
 	{
 
 
-		if(carNumber == 1)
+		if(carNumber == 4)
 		{
 			carButton1.interactable = false;
 		}
@@ -252,7 +252,7 @@ public class CarSelection : MonoBehaviour
 		}
 
 
-		if(carNumber == 4)
+		if(carNumber == 1)
 		{
 			carButton2.interactable = false;
 		}

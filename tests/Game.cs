@@ -303,6 +303,8 @@ public class Jobs : Play
 		Assert.Equal("Life : 1", Text("P_txt"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Coin"));
 		Assert.True(Shown("HUD"));
+		Frames(2.1f);
+		Assert.False(Shown("explosion_asteroid(Clone)"));
 	}
 
 	[Fact]

@@ -56,8 +56,7 @@ public class CarGameplay : MonoBehaviour {
 	        {
 				if(!ispartical)
 				{
-					Instantiate(partical_prefab , contact.point, Quaternion.identity);
-					particalobject = GameObject.Find("explosion_asteroid(Clone)");
+					particalobject = (GameObject) Instantiate(partical_prefab , contact.point, Quaternion.identity);
 					killSelf(2);
 					ispartical = true;
 				}
@@ -94,10 +93,10 @@ public class CarGameplay : MonoBehaviour {
 	
 	public IEnumerator killNow( float timeKill )
 	{
-		 
+		GameObject explosion = particalobject;
 		yield return new WaitForSeconds (timeKill);
 		
-		Destroy(particalobject);
+		Destroy(explosion);
 		
 		yield return new WaitForSeconds (0.5f);
 	}

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class CountObject : MonoBehaviour {
 	
-	private TrollyManagement _GamePlay;
+	private TrollyManagement trollyData;
 	// Use this for initialization
 	void Start () {
 		
-		_GamePlay = (TrollyManagement ) FindObjectOfType (typeof(TrollyManagement));
+		trollyData = (TrollyManagement ) FindObjectOfType (typeof(TrollyManagement));
 		
 	}
 	
@@ -20,8 +20,8 @@ public class CountObject : MonoBehaviour {
 		if( collider.gameObject.tag == "D_obj" && collider.gameObject.transform.parent != null)
 		{
 			collider.gameObject.transform.parent = null;
-			_GamePlay.totalObjectsLeft -=1;
-			_GamePlay.CheckTarget();
+			trollyData.totalObjectsLeft -=1;
+			trollyData.CheckTarget();
 						
 		}
 	}
@@ -29,12 +29,12 @@ public class CountObject : MonoBehaviour {
 	{
 		if( collider.gameObject.tag == "D_obj")
 		{
-            if (_GamePlay.objContainer)
+            if (trollyData.objContainer)
             {
-				collider.gameObject.transform.parent = _GamePlay.objContainer.transform;
+				collider.gameObject.transform.parent = trollyData.objContainer.transform;
 			}
-			_GamePlay.totalObjectsLeft +=1;
-			_GamePlay.updateGameStatus();
+			trollyData.totalObjectsLeft +=1;
+			trollyData.updateGameStatus();
 			
 		}
 	}

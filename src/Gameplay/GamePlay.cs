@@ -6,11 +6,11 @@ using UnityEngine.UI;
 public class GamePlay : MonoBehaviour {
 	
 	private Image  CollisionSprite;
-	private Text PText;
+	private Text Life_txt;
 	private Text fps;
 	private Text parking_txt;
 	private Text Coin_txt;
-	private Text Distance_Text;
+	private Text Level_txt;
 	private bool sceneLoaded;
 	private bool showTime;
 
@@ -216,10 +216,10 @@ public class GamePlay : MonoBehaviour {
 	public void updateStatus()
 	{
 		Coin_txt.text = PlayerPrefs.GetInt("Coin") +"";
-		PText.text = "Life : "+ life;
+		Life_txt.text = "Life : "+ life;
 		parking_txt.text =  "P : "+ParkingAreaLeft;
 		
-		Distance_Text.text = "LEVEL : "+currentlevel  ;
+		Level_txt.text = "LEVEL : "+currentlevel  ;
 		
 	}
 	
@@ -372,8 +372,8 @@ public class GamePlay : MonoBehaviour {
 		fps = GameObject.Find("FPS").GetComponent<Text>();
 		fps.gameObject.SetActive(true);
 		
-		PText = GameObject.Find("P_txt").GetComponent<Text>();
-		PText.resizeTextMaxSize = 12;
+		Life_txt = GameObject.Find("P_txt").GetComponent<Text>();
+		Life_txt.resizeTextMaxSize = 12;
 		
 		parking_txt = GameObject.Find("parking_txt").GetComponent<Text>();
 		
@@ -382,10 +382,10 @@ public class GamePlay : MonoBehaviour {
 		Coin_txt = GameObject.Find("coin_txt").GetComponent<Text>();
 		Coin_txt.resizeTextMaxSize =12;
 		
-		Distance_Text = GameObject.Find("Distance_mesh").GetComponent<Text>();
-		Distance_Text.resizeTextForBestFit = true;
-		Distance_Text.resizeTextMaxSize = 12;
-		Distance_Text.horizontalOverflow = HorizontalWrapMode.Overflow;
+		Level_txt = GameObject.Find("Distance_mesh").GetComponent<Text>();
+		Level_txt.resizeTextForBestFit = true;
+		Level_txt.resizeTextMaxSize = 12;
+		Level_txt.horizontalOverflow = HorizontalWrapMode.Overflow;
 		
 		updateStatus();
 	}

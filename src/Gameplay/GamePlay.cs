@@ -154,11 +154,11 @@ public class GamePlay : MonoBehaviour {
 		yield return new WaitForSeconds (0.1f);
 
 		MonoBehaviour carControll = PlayerVehicle.GetComponent("CarController") as MonoBehaviour;
-		MonoBehaviour player_controller = PlayerVehicle.GetComponent("CarAudio") as MonoBehaviour;
-		MonoBehaviour player_controller1 = PlayerVehicle.GetComponent("CarUserControl") as MonoBehaviour;
+		MonoBehaviour carAudio = PlayerVehicle.GetComponent("CarAudio") as MonoBehaviour;
+		MonoBehaviour carUserControl = PlayerVehicle.GetComponent("CarUserControl") as MonoBehaviour;
 		
-			player_controller.enabled = true;
-			player_controller1.enabled = true;
+			carAudio.enabled = true;
+			carUserControl.enabled = true;
 			carControll.enabled = true;
 			
 		transform.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("VolumeLevel");

@@ -36,7 +36,7 @@ public class GamePlay : MonoBehaviour {
 	public int CarNumber;
 
 
-	private int levelname;
+	private int newestLevel;
 	[HideInInspector]
 	public int currentlevel;
 	private int life;
@@ -208,7 +208,7 @@ public class GamePlay : MonoBehaviour {
 		
 		PlayerVehicle.GetComponent<Rigidbody>().isKinematic = false;
 		sceneLoaded = true;
-		Debug.Log(levelname +" "+ currentlevel);
+		Debug.Log(newestLevel +" "+ currentlevel);
 		
 		Ad.RequestInterstitial();
 	}
@@ -273,23 +273,23 @@ public class GamePlay : MonoBehaviour {
 		 CarNumber = PlayerPrefs.GetInt("car");
 		 if(CarNumber == 1)
 		 {
-			 levelname = PlayerPrefs.GetInt("Car1Level") + 1;
+			 newestLevel = PlayerPrefs.GetInt("Car1Level") + 1;
 		 }
 		 else if(CarNumber == 2)
 		 {
-			 levelname = PlayerPrefs.GetInt("Car2Level") + 1;
+			 newestLevel = PlayerPrefs.GetInt("Car2Level") + 1;
 		 }
 		 else if(CarNumber == 3)
 		 {
-			 levelname = PlayerPrefs.GetInt("Car3Level") + 1;
+			 newestLevel = PlayerPrefs.GetInt("Car3Level") + 1;
 		 }
 		 else if(CarNumber == 4)
 		 {
-			 levelname = PlayerPrefs.GetInt("Car4Level") + 1;
+			 newestLevel = PlayerPrefs.GetInt("Car4Level") + 1;
 		 }
 		 else 
 		 {
-			 levelname = PlayerPrefs.GetInt("LevelCompleted") + 1;;
+			 newestLevel = PlayerPrefs.GetInt("LevelCompleted") + 1;;
 		 }
 		
 		
@@ -610,7 +610,7 @@ public class GamePlay : MonoBehaviour {
 		return ;
 		GameStart = false;
 		PlayerVehicle.GetComponent<Rigidbody>().drag = 5.0f;
-		if(levelname == currentlevel && currentlevel < 20)
+		if(newestLevel == currentlevel && currentlevel < 20)
 		{
 			if(CarNumber == 1)
 			{

@@ -289,7 +289,7 @@ public class GamePlay : MonoBehaviour {
 		 }
 		 else 
 		 {
-			 newestLevel = PlayerPrefs.GetInt("LevelCompleted") + 1;;
+			 newestLevel = PlayerPrefs.GetInt("LevelCompleted") + 1;
 		 }
 		
 		
@@ -349,7 +349,7 @@ public class GamePlay : MonoBehaviour {
 					GameObject temp = (GameObject)Instantiate(Enemy_[0], _EnemyPosition.transform.GetChild(trollyData.levelPath[currentlevel-1][x]).transform.position, _EnemyPosition.transform.GetChild(trollyData.levelPath[currentlevel-1][x]).transform.rotation);
 					temp.transform.parent = EnemyContainer.transform;
 					temp.SetActive(false);
-					parkingArea[parkingAreaAdded] =(GameObject)temp;
+					parkingArea[parkingAreaAdded] = temp;
 				}
 				
 				parkingAreaAdded = parkingAreaAdded +1;
@@ -361,8 +361,7 @@ public class GamePlay : MonoBehaviour {
 	public void loadGameAssets()
 	{
 		timer.currentLevel = currentlevel;
-		float extraDt = (float)levelTimer[CarNumber-1, (currentlevel-1)] +  (float)extraTime[CarNumber-1, (currentlevel-1)] + 10;
-		timer.timeLeft = (int)extraDt;
+		timer.timeLeft = levelTimer[CarNumber-1, (currentlevel-1)] + extraTime[CarNumber-1, (currentlevel-1)] + 10;
 		CollisionSprite = GameObject.Find("CollisionSprite").GetComponent<Image>();
 		CollisionSprite.enabled = false;
 		

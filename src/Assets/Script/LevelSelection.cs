@@ -8,7 +8,7 @@ public class LevelSelection : MonoBehaviour
 
 	public Image btnContainer;
 	private int LevelNumber;
-	private int player_name;
+	private int carNumber;
 	
 	//After level was completed 
 	private int btnLength;
@@ -22,21 +22,21 @@ public class LevelSelection : MonoBehaviour
 
 
 
-		player_name = PlayerPrefs.GetInt ("car");
+		carNumber = PlayerPrefs.GetInt ("car");
 
-		if (player_name == 1)
+		if (carNumber == 1)
 		{
 			btnLength = PlayerPrefs.GetInt ("Car1Level");
 		}
-		else if (player_name == 2)
+		else if (carNumber == 2)
 		{
 			btnLength = PlayerPrefs.GetInt ("Car2Level");
 		}
-		else if (player_name == 3)
+		else if (carNumber == 3)
 		{
 			btnLength = PlayerPrefs.GetInt ("Car3Level");
 		}
-		else if (player_name == 4)
+		else if (carNumber == 4)
 		{
 			btnLength = PlayerPrefs.GetInt ("Car4Level");
 		}

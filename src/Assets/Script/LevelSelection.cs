@@ -7,7 +7,7 @@ public class LevelSelection : MonoBehaviour
 	public static int LevelCompleted;
 
 	public Image btnContainer;
-	private int LevelNumber;
+	private int pageNumber;
 	private int carNumber;
 	
 	//After level was completed 
@@ -103,17 +103,17 @@ public class LevelSelection : MonoBehaviour
 
 	public void left_bttn ()
 	{
-		if(LevelNumber > 0)
+		if(pageNumber > 0)
 		{
-			LevelNumber -- ;
+			pageNumber -- ;
 			levelBttn(1);
 		}
 	}
 	public void right_bttn ()
 	{
-		if(LevelNumber < 1)
+		if(pageNumber < 1)
 		{
-			LevelNumber ++ ;
+			pageNumber ++ ;
 			levelBttn(2);
 		}
 	}

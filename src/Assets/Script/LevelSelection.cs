@@ -120,13 +120,13 @@ public class LevelSelection : MonoBehaviour
 	
 	public void bttnDown(BaseEventData eventData)
 	{
-		string b = eventData.selectedObject.name;
-		string[] n = b.Split('_');
+		string bttnName = eventData.selectedObject.name;
+		string[] nameParts = bttnName.Split('_');
 		
-		int N = int.Parse(n[0]);
+		int level = int.Parse(nameParts[0]);
 		
 		
-		PlayerPrefs.SetInt("CurrentLevel", N);
+		PlayerPrefs.SetInt("CurrentLevel", level);
 		Application.LoadLevel("Level1");
 	}
 

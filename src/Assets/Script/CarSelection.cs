@@ -16,8 +16,8 @@ public class CarSelection : MonoBehaviour
 	public Button buy;
 	public GameObject[] CostText;
 	private Vector3 newPosition;
-	private Button carButton1;
-	private Button carButton2;
+	private Button nextButton;
+	private Button prevButton;
 	private Button carButton3;
 
 	private int totalCoins;
@@ -54,8 +54,8 @@ public class CarSelection : MonoBehaviour
 
 		TotalCoin.text = totalCoins + string.Empty;
 
-		carButton1 = GameObject.Find("Next").GetComponent<Button>();
-		carButton2 = GameObject.Find("Prev").GetComponent<Button>();
+		nextButton = GameObject.Find("Next").GetComponent<Button>();
+		prevButton = GameObject.Find("Prev").GetComponent<Button>();
 
 
 		carNumber = 1;
@@ -244,21 +244,21 @@ public class CarSelection : MonoBehaviour
 
 		if(carNumber == 4)
 		{
-			carButton1.interactable = false;
+			nextButton.interactable = false;
 		}
 		else
 		{
-			carButton1.interactable = true;
+			nextButton.interactable = true;
 		}
 
 
 		if(carNumber == 1)
 		{
-			carButton2.interactable = false;
+			prevButton.interactable = false;
 		}
 		else
 		{
-			carButton2.interactable = true;
+			prevButton.interactable = true;
 		}
 
 

@@ -82,21 +82,13 @@ public class CarSelection : MonoBehaviour
 	void saveGameData ()
 	{
 
-		int t1 = PlayerPrefs.GetInt("car1");
-		int t2 = PlayerPrefs.GetInt("car2");
-		int t3 = PlayerPrefs.GetInt("car3");
-		int t4 = PlayerPrefs.GetInt("car4");
-		int t5 = PlayerPrefs.GetInt("car5");
-		int t6 = PlayerPrefs.GetInt("car6");
-		int t7 = PlayerPrefs.GetInt("car7");
-
-		iconOnOff[1] = t1;
-		iconOnOff[2] = t2;
-		iconOnOff[3] = t3;
-		iconOnOff[4] = t4;
-		iconOnOff[5] = t5;
-		iconOnOff[6] = t6;
-		iconOnOff[7] = t7;
+		iconOnOff[1] = PlayerPrefs.GetInt("car1");
+		iconOnOff[2] = PlayerPrefs.GetInt("car2");
+		iconOnOff[3] = PlayerPrefs.GetInt("car3");
+		iconOnOff[4] = PlayerPrefs.GetInt("car4");
+		iconOnOff[5] = PlayerPrefs.GetInt("car5");
+		iconOnOff[6] = PlayerPrefs.GetInt("car6");
+		iconOnOff[7] = PlayerPrefs.GetInt("car7");
 
 	}
 

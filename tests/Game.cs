@@ -61,7 +61,7 @@ public abstract class Play
 public class Jobs : Play
 {
 	[Fact]
-	public void J01_SplashOpensTheMainMenu()
+	public void SplashOpensTheMainMenu()
 	{
 		Load("Splash");
 		Frames(3.4f);
@@ -71,7 +71,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J02_LoadingScreenDrawsOnlyWhileLoading()
+	public void LoadingScreenDrawsOnlyWhileLoading()
 	{
 		Load("Splash");
 		Application.LoadLevel("MainMenu");
@@ -85,7 +85,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J03_MainMenuSavesDefaultsOnce()
+	public void MainMenuSavesDefaultsOnce()
 	{
 		Load("MainMenu");
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("VolumeLevel"));
@@ -100,7 +100,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J04_SoundOnOff()
+	public void SoundOnOff()
 	{
 		Load("MainMenu");
 		Script<MainMenuBttn_Click>().soundOnOff();
@@ -115,7 +115,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J05_ExitWarning()
+	public void ExitWarning()
 	{
 		Load("MainMenu");
 		Engine.keys.Add(KeyCode.Escape);
@@ -134,7 +134,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J06_ResetGame()
+	public void ResetGame()
 	{
 		Load("MainMenu");
 		PlayerPrefs.SetInt("Coin", 500);
@@ -146,7 +146,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J07_PlayAndMoreGames()
+	public void PlayAndMoreGames()
 	{
 		Load("MainMenu");
 		Script<MainMenuBttn_Click>().Moregames();
@@ -157,7 +157,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J08_BrowseVehicles()
+	public void BrowseVehicles()
 	{
 		Load("Vehicleselect");
 		CarSelection shop = Script<CarSelection>();
@@ -176,7 +176,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J09_BuyVehicleAndStore()
+	public void BuyVehicleAndStore()
 	{
 		PlayerPrefs.SetInt("Coin", 6000);
 		Load("Vehicleselect");
@@ -199,7 +199,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J10_DriveAndBack()
+	public void DriveAndBack()
 	{
 		PlayerPrefs.SetInt("car2", 1);
 		Load("Vehicleselect");
@@ -219,7 +219,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J11_LevelSelection()
+	public void ChooseALevel()
 	{
 		PlayerPrefs.SetInt("car", 1);
 		PlayerPrefs.SetInt("Car1Level", 2);
@@ -239,7 +239,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J12_LevelStart()
+	public void LevelStart()
 	{
 		PlayerPrefs.SetInt("car", 2);
 		PlayerPrefs.SetInt("CurrentLevel", 1);
@@ -263,7 +263,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J13_ParkAndCompleteLevel()
+	public void ParkAndCompleteLevel()
 	{
 		Level(1, 1);
 		Touch("Car1(Clone)", "Parking(Clone)");
@@ -283,7 +283,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J14_CrashAndMoreLife()
+	public void CrashAndMoreLife()
 	{
 		GamePlay level = Level(1, 1);
 		PlayerPrefs.SetInt("Coin", 100);
@@ -308,7 +308,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J15_RollOver()
+	public void RollOver()
 	{
 		Level(1, 1);
 		Find("Car1(Clone)").transform.eulerAngles = new Vector3(0, 0, 90);
@@ -319,7 +319,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J16_TimeOutAndMoreTime()
+	public void TimeOutAndMoreTime()
 	{
 		GamePlay level = Level(1, 1);
 		PlayerPrefs.SetInt("Coin", 100);
@@ -337,7 +337,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J17_PauseResumeAndExit()
+	public void PauseResumeAndExit()
 	{
 		GamePlay level = Level(1, 1);
 		AudioSource sound = Find("SoundEffects").GetComponent<AudioSource>();
@@ -363,7 +363,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J18_AfterALevel()
+	public void AfterALevel()
 	{
 		Level(1, 1).Next();
 		Frames(3.3f);
@@ -380,7 +380,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J19_TrollyAndLoad()
+	public void TrollyAndLoad()
 	{
 		Level(2, 1);
 		Touch("Hitch", "Trolly(Clone)");
@@ -393,7 +393,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J20_Ads()
+	public void Ads()
 	{
 		GamePlay level = Level(1, 1);
 		Assert.Contains("AD: interstitial requested", output.ToString());
